@@ -50,5 +50,23 @@ namespace Tests
             Assert.Contains("Launch HPSystemEventUtilityHost by HPSystemEventUtilityBackgroundLauncher", output);
             Assert.Contains("HPSystemEventUtilityHost stand-in started", output);
         }
+
+        [Fact]
+        public void UwpLauncherLaunchesFirstEntryOfInstalledPackage()
+        {
+            string data = NewFolder();
+            Assert.Equal(1, RunMono("UwpLauncher.exe", "XDG_DATA_HOME", data, out _));
+
+            string package = Path.Combine(data, "Packages", "AD2F1837.OMENCommandCenter_test");
+            Directory.CreateDirectory(package);
+            Assert.Equal(1, RunMono("UwpLauncher.exe", "XDG_DATA_HOME", data, out _));
+
+            string launched = Path.Combine(data, "launched");
+            File.WriteAllText(Path.Combine(package, "a.sh"), "#!/bin/sh\ntouch '" + launched + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(package, "a.sh")).WaitForExit();
+            File.WriteAllText(Path.Combine(package, "b.sh"), "");
+            Assert.Equal(0, RunMono("UwpLauncher.exe", "XDG_DATA_HOME", data, out _));
+            Assert.True(File.Exists(launched));
+        }
     }
 }
