@@ -4,13 +4,13 @@ using System;
 namespace HpseuCommon
 {
     /// <summary>
-    /// System strings read from the BIOS description in the registry; empty where a value is missing.
+    /// System strings read once from the BIOS description in the registry; empty where a value is missing.
     /// </summary>
     public static class HpSystemInfoWin32
     {
-        public static String SystemProductName => ReadBios("SystemProductName");
+        public static readonly String SystemProductName = ReadBios("SystemProductName");
 
-        public static String BaseBoardProduct => ReadBios("BaseBoardProduct");
+        public static readonly String BaseBoardProduct = ReadBios("BaseBoardProduct");
 
         private static String ReadBios(String name)
         {
