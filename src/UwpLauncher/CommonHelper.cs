@@ -45,11 +45,10 @@ namespace UwpLauncher
                     // A matching package with no app list entries stops the search, so later
                     // matches are not tried.
                     if (appListEntries.Length == 0) break;
-                    // Only the first entry is launched and the wait covers the launch request; no
-                    // result is checked.
+                    // Only the first entry is launched; its launch result is returned.
                     var _taskLaunch = System.Threading.Tasks.Task.Run(async () => await appListEntries.First().LaunchAsync());
                     _taskLaunch.Wait();
-                    return true;
+                    return _taskLaunch.Result;
                 }
             }
 

@@ -1,6 +1,7 @@
 // Stand-in for the Windows app package host, with only the members that UwpLauncher calls: the
 // current user's installed packages are the folders under <LocalApplicationData>/Packages, each
-// named by its family name, and a package's app list entries are the files in its folder.
+// named by its family name, and a package's app list entries are the files in its folder; an entry
+// that cannot be started launches with false.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -70,7 +71,16 @@ namespace Windows.ApplicationModel.Core
 
         public Task<bool> LaunchAsync()
         {
-            Process.Start(new ProcessStartInfo(file) { UseShellExecute = false });
+            try
+            {
+                Process.Start(new ProcessStartInfo(file) { UseShellExecute = false });
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // The system declined to start the entry.
+                return Task.FromResult(false);
+            }
+
             return Task.FromResult(true);
         }
     }
