@@ -46,9 +46,7 @@ namespace UwpLauncher
                     // matches are not tried.
                     if (appListEntries.Length == 0) break;
                     // Only the first entry is launched; its launch result is returned.
-                    var _taskLaunch = System.Threading.Tasks.Task.Run(async () => await appListEntries.First().LaunchAsync());
-                    _taskLaunch.Wait();
-                    return _taskLaunch.Result;
+                    return System.Threading.Tasks.Task.Run(async () => await appListEntries.First().LaunchAsync()).Result;
                 }
             }
 
